@@ -1,7 +1,6 @@
 namespace MHFileSplitter
 {
     using System;
-    using System.Runtime.CompilerServices;
     using Agilent.MassSpectrometry.DataAnalysis;
 
     internal class Program
