@@ -28,7 +28,7 @@ namespace MHFileSplitter
             }
             else if (args.Length == 7)
             {
-                string text = args[0] + "\\AcqData\\sample_info.xml";
+                string sampleInfoPath = args[0] + "\\AcqData\\sample_info.xml";
                 string outputPath = args[1];
                 double startInSec = Convert.ToDouble(args[2]);
                 double endInSec = Convert.ToDouble(args[3]);
@@ -43,12 +43,12 @@ namespace MHFileSplitter
                         Console.WriteLine("MHFileSplitter.exe: error opening " + args[0]);
                         return;
                     }
-                    mHFileSplitter.GenerateSingleInjectionFile(startInSec, endInSec, outputPath, text,
+                    mHFileSplitter.GenerateSingleInjectionFile(startInSec, endInSec, outputPath, sampleInfoPath,
                         bufferInSec, flag, instrumentHostName, extOutputFlag);
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    Console.WriteLine("MHFileSplitter.exe: " + ex2.Message);
+                    Console.WriteLine("MHFileSplitter.exe: " + ex.Message);
                 }
                 mHFileSplitter.CloseMultiInjectionFile();
             }
